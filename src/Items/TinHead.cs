@@ -1,0 +1,15 @@
+using static Wotansauge.Assets;
+
+namespace Wotansauge.Items
+{
+    public class TinHead : Item
+    {
+        public override void Load()
+        {
+            base.Load();
+            texture = Items["TinHead"];
+            description = Descriptions["TinHead"];
+            value = 2;
+        }
+    }
+}
