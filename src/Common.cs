@@ -23,6 +23,9 @@ namespace Wotansauge
     public enum Tile_Type
     {
         Empty,
+        Base = Empty,
+        Walkable = Empty,
+        Normal = Empty,
         Passable,
         Obscured,
         Impassable,

@@ -64,7 +64,7 @@ namespace Wotansauge
             return Move(pos.X, pos.Y);
         }
 
-        public virtual void Hit(float damage)
+        public virtual void Hit(float damage = 1)
         {
             if (invulvTimer >= invulvTimerMax)
             {

@@ -15,7 +15,7 @@ namespace Wotansauge.Items
         public override void Load()
         {
             base.Load();
-            texture = Items["SeaLantern"];
+            texture = Assets.Items["SeaLantern"];
             description = Descriptions["Lantern"];
             useCount = 1;
         }

@@ -7,7 +7,7 @@ namespace Wotansauge.Items
         public override void Load()
         {
             base.Load();
-            texture = Items["TinHead"];
+            texture = Assets.Items["TinHead"];
             description = Descriptions["TinHead"];
             value = 2;
         }

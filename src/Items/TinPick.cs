@@ -14,7 +14,7 @@ namespace Wotansauge.Items
             useCount = 144;
 
             base.Load();
-            texture = Items["TinPick"];
+            texture = Assets.Items["TinPick"];
             description = Descriptions["TinPick"];
         }
 

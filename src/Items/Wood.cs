@@ -7,7 +7,7 @@ namespace Wotansauge.Items
         public override void Load()
         {
             base.Load();
-            texture = Items["Wood"];
+            texture = Assets.Items["Wood"];
             description = Descriptions["Wood"];
         }
     }

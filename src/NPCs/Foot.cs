@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SharpDX;
+using RandomUtil = SharpDX.RandomUtil;
 using Wotansauge.Particles;
 
 namespace Wotansauge.NPCs

@@ -2,7 +2,6 @@ using Wotansauge;
 using Wotansauge.Tiles;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using Wotansauge.UI;
 
 namespace Wotansauge.Rooms;
 

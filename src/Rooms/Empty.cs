@@ -4,7 +4,6 @@ using Wotansauge.NPCs;
 using Wotansauge.Particles;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using Wotansauge.UI;
 
 namespace Wotansauge.Rooms;
 

@@ -44,7 +44,7 @@ namespace Wotansauge.Rooms
 					}
 					else if (noise.GetNoise(x, y) <= worldRandom.NextFloat(0.6f, 0.7f))
 					{
-						map[y, x] = new Empty();
+						map[y, x] = new Tiles.Empty();
 					}
 					else if (noise.GetNoise(x, y) <= 0.825f)
 					{
@@ -52,11 +52,11 @@ namespace Wotansauge.Rooms
 					}
 					else if (noise.GetNoise(x, y) <= 0.9f)
 					{
-						map[y, x] = new Mud();
+						map[y, x] = new Tiles.Mud();
 					}
 					else
 					{
-						map[y, x] = Main.worldRandom.Next(5) >= 4 ? new Mud() : new Roots();
+						map[y, x] = Main.worldRandom.Next(5) >= 4 ? new Tiles.Mud() : new Roots();
 					}
 					map[y, x].position = new Point(x, y);
 					map[y, x].Load();
@@ -78,7 +78,7 @@ namespace Wotansauge.Rooms
 					Tile tile = Tile.ReturnTile(new Point(x, y));
 					if (noise.GetNoise(x, y) > -0.425f && tile.type == Tile_Type.Impassable)
 					{
-						Tile.NewTile<Empty>(new Point(x, y), true, "");
+						Tile.NewTile<Tiles.Empty>(new Point(x, y), true, "");
 					}
 				}
 			}
@@ -88,7 +88,7 @@ namespace Wotansauge.Rooms
             {
                 for (int x = -3; x <= 3; ++x)
                 {
-                    Tile.NewTile<Empty>(player.position + new Point(x, y), false, "");
+                    Tile.NewTile<Tiles.Empty>(player.position + new Point(x, y), false, "");
                 }
             }
 

@@ -4,7 +4,6 @@ using Penumbra;
 using System;
 using Wotansauge.Tiles;
 using Wotansauge.NPCs;
-using Wotansauge.Items;
 using Wotansauge.Particles;
 
 namespace Wotansauge.Rooms
@@ -58,7 +57,7 @@ namespace Wotansauge.Rooms
                     }
                     else
                     {
-                        Tile.NewTile<Empty>(new Point(j, i));
+                        Tile.NewTile<Tiles.Empty>(new Point(j, i));
                     }
                 }
             }
@@ -105,7 +104,7 @@ namespace Wotansauge.Rooms
             {
                 for (int j = - 3; j <= 3; j++)
                 {
-                    Tile.NewTile<Empty>(player.position + new Point(j, i), false);
+                    Tile.NewTile<Tiles.Empty>(player.position + new Point(j, i), false);
                 }
             }
             Tile.NewTile<Lantern>(player.position + new Point(-3, -3), false);
@@ -128,7 +127,7 @@ namespace Wotansauge.Rooms
                     for (int j = - 1; j <= 1; j++)
                     {
                         if (worldRandom.Next(8) < 2 && Tile.ReturnTile(midPoint + new Point(j, i)) is not Rail)
-                            Tile.NewTile<Empty>(midPoint + new Point(j, i), false);
+                            Tile.NewTile<Tiles.Empty>(midPoint + new Point(j, i), false);
                     }
                 }
                 Tile.NewTile<Rail>(midPoint);
@@ -185,7 +184,7 @@ namespace Wotansauge.Rooms
                     if (i == 0 && j == 0)
                         ((Grate)Tile.NewTile<Grate>(grateLocation + new Point(j, i), false)).target = "Wotansauge.Rooms.Glass";
                     else
-                        Tile.NewTile<Empty>(grateLocation + new Point(j, i), false);
+                        Tile.NewTile<Tiles.Empty>(grateLocation + new Point(j, i), false);
                 }
             }
         }
