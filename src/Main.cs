@@ -94,6 +94,7 @@ namespace Wotansauge
         protected override void Initialize()
         {
             lighting = new PenumbraComponent(this);
+            Components.Add(lighting);
 
             if (doDiscord)
             {
@@ -188,6 +189,7 @@ namespace Wotansauge
 
         protected override void Draw(GameTime gameTime)
         {
+            lighting.BeginDraw();
             GraphicsDevice.Clear(Color.Black);
 
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, null, null, null, Matrix.CreateTranslation(-camPos));

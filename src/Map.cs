@@ -55,7 +55,7 @@ namespace Wotansauge
             player.visualPosition = player.position.ToVector2() * 32f;
             player.newPosition = player.visualPosition;
 
-            Main.camPos = new Vector3(player.visualPosition, 0f) - new Vector3((Main.graphics.PreferredBackBufferWidth / 2), player.visualPosition.Y, 0f);
+            Main.camPos = new Vector3(player.visualPosition, 0f) - new Vector3((Main.graphics.PreferredBackBufferWidth / 2), (Main.graphics.PreferredBackBufferHeight / 2), 0f);
         }
 
         public virtual void Update(GameTime gameTime)

@@ -442,7 +442,7 @@ namespace Wotansauge
                 {
                     if (hostile && SeenPlayer || attacksOthers && sighted && path[path.Count - 1] != target.position && Main.rand.Next(shortSightedness) == 0 && target != null)
                     {
-                        if (!prioritizeEnemies && target is Player && SeenPlayer && Main.player != null)
+                        if (!prioritizeEnemies && SeenPlayer && Main.player != null)
                         {
                             target = Main.player;
                         }
@@ -487,7 +487,7 @@ namespace Wotansauge
                 }
                 else if (hostile && SeenPlayer || attacksOthers && sighted && Main.rand.Next(shortSightedness) == 0)
                 {
-                    if (!prioritizeEnemies && target is Player && SeenPlayer && Main.player != null)
+                    if (!prioritizeEnemies && SeenPlayer && Main.player != null)
                     {
                         target = Main.player;
                     }

@@ -63,7 +63,7 @@ namespace Wotansauge
             }
             update = 0f;
             newPosition = position.ToVector2() * 32f;
-            Tile.ReturnTile(position).OnExit(this);
+            Tile.ReturnTile(backup).OnExit(this);
             Tile.ReturnTile(position).OnEnter(this);
             position.X = MathHelper.Clamp(position.X, 0, Main.room.worldSize.X - 1);
             position.Y = MathHelper.Clamp(position.Y, 0, Main.room.worldSize.Y - 1);

@@ -41,6 +41,8 @@ public abstract class Tile : Thing
 
 	public override void Update(GameTime gameTime)
 	{
+		base.Update(gameTime);
+
 		if (shouldDraw)
 		{
 			if (Vector2.Distance(visualPosition, position.ToVector2() * Main.TILE_SIZE) > 0.01f)

@@ -21,11 +21,10 @@ namespace Wotansauge.Items
 
         public override bool Use(Entity ent)
         {
-            base.Use(ent);
             if (Tile.ReturnTile(ent.Front).type == Tile_Type.Normal)
             {
                 Tile.NewTile<Tiles.Soil>(ent.Front, true, "");
-                return true;
+                return base.Use(ent);
             }
 
             return false;

@@ -52,7 +52,7 @@ namespace Wotansauge.Items
             {
                 foreach (var i in Main.items.ToArray())
                 {
-                    if (i != this && i.position == position)
+                    if (i != this && i.position == position && items.Count < 8)
                     {
                         items.Add(i);
                         Main.items.Remove(i);

@@ -105,7 +105,16 @@ namespace Wotansauge.Rooms
 				}
 			}
 
-			for (int i = 0; i < (worldSize.X + worldSize.Y) * 4; ++i)
+			int flyWaste = 0;
+			for (int y = 1; y < worldSize.Y - 1; ++y)
+			{
+				for (int x = 1; x < worldSize.X - 1; ++x)
+				{
+					if (map[y, x] is FlyWaste) ++flyWaste;
+				}
+			}
+
+			for (int i = 0; i < MathHelper.Min((worldSize.X + worldSize.Y) * 4, flyWaste); ++i)
 			{
 				Point spawnPos = new Point(worldRandom.Next(1, worldSize.X - 1), worldRandom.Next(1, worldSize.Y - 1));
 				if (Tile.ReturnTile(spawnPos) is FlyWaste)

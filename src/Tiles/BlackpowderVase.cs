@@ -29,7 +29,7 @@ public class BlackpowderVase : Tile
 				{
 					for (int x = -2; x < 3; x++)
 					{
-                        if (y != 0 && x != 0) ReturnTile(position + new Point(x, y)).Hit(null, Main.rand.Next(2, 4));
+                        if (y != 0 || x != 0) ReturnTile(position + new Point(x, y)).Hit(null, Main.rand.Next(2, 4));
                         NewTile<Dust>(position + new Point(x, y));
 					}
 				}

@@ -18,7 +18,7 @@ public class FlyRock : Tile
 		type = Tile_Type.Impassable;
 		health = 15;
 
-		lightPulse = (int)Math.Cos(position.X) * 16;
+		lightPulse = (int)(Math.Cos(position.X) * 16);
 		base.Load();
     }
 

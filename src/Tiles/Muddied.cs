@@ -27,8 +27,8 @@ public class Muddied : Tile
 
 		if (++step > 45)
 		{
-			frame.X = Main.rand.Next(-1, 1) * 2;
-			frame.Y = Main.rand.Next(-1, 1) * 2;
+			frame.X = Main.rand.Next(-1, 2) * 2;
+			frame.Y = Main.rand.Next(-1, 2) * 2;
 			step = 0;
 		}
     }

@@ -30,8 +30,8 @@ public class Pumpkin : Tile
 		step += 1;
 		if (step >= 45)
 		{
-			mudFrame.X = Main.rand.Next(-1, 1) * 2;
-			mudFrame.Y = Main.rand.Next(-1, 1) * 2;
+			mudFrame.X = Main.rand.Next(-1, 2) * 2;
+			mudFrame.Y = Main.rand.Next(-1, 2) * 2;
 			step = 0;
 		}
 	}

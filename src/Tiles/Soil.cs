@@ -21,7 +21,7 @@ public class Soil : Tile
 	{
 		base.Update(gameTime);
 		step += 1;
-		if (step > 7200 && step % 60 * 10 == 0 && Main.rand.Next(5) == 0)
+		if (step > 7200 && step % (60 * 10) == 0 && Main.rand.Next(5) == 0)
 		{
 			NewTile<Shroom>(position, true);
 		}

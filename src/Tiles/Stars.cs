@@ -18,7 +18,7 @@ public class Stars : Tile
 		health = 999;
         light = Main.NewLight(position.ToVector2() * 32, 0.5f);
         color = new Color(128, 128, 128, 128);
-        lightPulse = (int)Math.Cos(position.X) * 16;
+        lightPulse = (int)(Math.Cos(position.X) * 16);
 		base.Load();
 	}
     public override void Update(GameTime gameTime)

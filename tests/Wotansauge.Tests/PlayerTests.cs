@@ -27,6 +27,25 @@ public class PlayerTests : GameTest
         Assert.Equal(start + new Point(1, 0), Player.position);
     }
 
+    class CountingTile : Tile
+    {
+        public int enters, exits;
+        public override void OnEnter(Entity entity) => enters++;
+        public override void OnExit(Entity entity) => exits++;
+    }
+
+    [Fact]
+    public void AStepLeavesTheOldTileAndEntersTheNewOne()
+    {
+        var from = (CountingTile)Tile.NewTile<CountingTile>(At(0, 0));
+        var to = (CountingTile)Tile.NewTile<CountingTile>(At(1, 0));
+
+        Press(Actions.Right);
+
+        Assert.Equal((0, 1), (from.enters, from.exits));
+        Assert.Equal((1, 0), (to.enters, to.exits));
+    }
+
     [Fact]
     public void AWallStopsHim()
     {

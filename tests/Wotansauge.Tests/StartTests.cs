@@ -22,5 +22,7 @@ public class StartTests : GameTest
         Assert.Equal(8, room.npcs.OfType<Gulper>().Count());
         Assert.Equal(14, room.npcs.OfType<Krab>().Count());
         Assert.Equal("Wotansauge.Rooms.Glass", Assert.Single(room.map.OfType<Grate>()).target);
+        Assert.Equal(new Vector3(Player.visualPosition - new Vector2(640, 360), 0), Main.camPos);
+        Assert.Contains(Main.lighting, Fixture.Game.Components);
     }
 }

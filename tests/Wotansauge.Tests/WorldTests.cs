@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Microsoft.Xna.Framework;
 using Wotansauge.Items;
 using Wotansauge.Tiles;
 using Xunit;
@@ -30,11 +34,33 @@ public class WorldTests : GameTest
         Soil soil = (Soil)Tile.NewTile<Soil>(At(0, 2));
         soil.step = 7200;
 
-        for (int i = 0; i < 59; i++)
+        for (int i = 0; i < 599; i++)
             soil.Update(Time(i));
         Assert.IsType<Soil>(Tile.ReturnTile(At(0, 2)));
 
-        soil.Update(Time(60));
+        soil.Update(Time(600));
         Assert.IsType<Tiles.Shroom>(Tile.ReturnTile(At(0, 2)));
+    }
+
+    /// <summary>A Flycave of 12 by 12 tiles: fewer fly waste tiles than the fly rocks it asks for</summary>
+    class SmallFlycave : Rooms.Flycave
+    {
+        public override void GenWorld()
+        {
+            worldSize = new Point(12);
+            base.GenWorld();
+        }
+    }
+
+    [Fact]
+    public void AFlycaveWithTooLittleFlyWasteTurnsAllOfItIntoFlyRocks()
+    {
+        Main.seed = 1;
+        Task<Map> generation = Task.Run(() => Main.NewMap<SmallFlycave>());
+
+        Assert.True(generation.Wait(TimeSpan.FromSeconds(10)));
+        Tile[] tiles = generation.Result.map.Cast<Tile>().ToArray();
+        Assert.DoesNotContain(tiles, tile => tile is FlyWaste && new Rectangle(1, 1, 10, 10).Contains(tile.position));
+        Assert.Contains(tiles, tile => tile is Tiles.FlyRock);
     }
 }
