@@ -53,13 +53,12 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void AFlycaveWithTooLittleFlyWasteTurnsAllOfItIntoFlyRocks()
+    public async Task AFlycaveWithTooLittleFlyWasteTurnsAllOfItIntoFlyRocks()
     {
         Main.seed = 1;
-        Task<Map> generation = Task.Run(() => Main.NewMap<SmallFlycave>());
+        Map room = await Task.Run(() => Main.NewMap<SmallFlycave>()).WaitAsync(TimeSpan.FromSeconds(10));
 
-        Assert.True(generation.Wait(TimeSpan.FromSeconds(10)));
-        Tile[] tiles = generation.Result.map.Cast<Tile>().ToArray();
+        Tile[] tiles = room.map.Cast<Tile>().ToArray();
         Assert.DoesNotContain(tiles, tile => tile is FlyWaste && new Rectangle(1, 1, 10, 10).Contains(tile.position));
         Assert.Contains(tiles, tile => tile is Tiles.FlyRock);
     }
