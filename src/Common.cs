@@ -23,9 +23,6 @@ namespace Wotansauge
     public enum Tile_Type
     {
         Empty,
-        Base = Empty,
-        Walkable = Empty,
-        Normal = Empty,
         Passable,
         Obscured,
         Impassable,

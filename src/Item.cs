@@ -107,7 +107,7 @@ namespace Wotansauge
                 return false;
 
             if (!canPlaceInWater)
-                if (candidate == null || (candidate.type != Tile_Type.Walkable) || candidate.waterTile)
+                if (candidate == null || (candidate.type != Tile_Type.Empty) || candidate.waterTile)
                     return false;
 
             Tile tile = Tile.NewTile<T>(ent.Front, true);

@@ -193,7 +193,7 @@ namespace Wotansauge
                         }
                         front.activated = true;
                         front.Activate();
-                        if (front.type != Tile_Type.Base)
+                        if (front.type != Tile_Type.Empty)
                         {
                             if (Main.doDiscord)
                             {
@@ -221,7 +221,7 @@ namespace Wotansauge
                         if (Main.doDiscord)
                         {
                             var front = Tile.ReturnTile(Front);
-                            if (front.type != Tile_Type.Base)
+                            if (front.type != Tile_Type.Empty)
                             {
                                 Main.discordClient.UpdateState("Just used: " + item.GetType().Name + " on " + front.GetType().Name);
                             }
@@ -282,7 +282,7 @@ namespace Wotansauge
                         }
 
                         var front = Tile.ReturnTile(Front);
-                        if (front.type == Tile_Type.Base) { return; }
+                        if (front.type == Tile_Type.Empty) { return; }
 
                         var _pos = visualPosition - origin - new Vector2(front.description.Length * 3.5f, 0f);
                         Text.NewText(front.description, _pos, _pos + new Vector2(0f, -32f), 300);

@@ -21,7 +21,7 @@ namespace Wotansauge.Items
 
         public override bool Use(Entity ent)
         {
-            if (Tile.ReturnTile(ent.Front).type == Tile_Type.Normal)
+            if (Tile.ReturnTile(ent.Front).type == Tile_Type.Empty)
             {
                 Tile.NewTile<Tiles.Soil>(ent.Front, true, "");
                 return base.Use(ent);

@@ -27,7 +27,7 @@ namespace Wotansauge.Items
         {
             Tile frontTile = Tile.ReturnTile(ent.Front);
 
-            if (frontTile.type != 0)
+            if (frontTile.type != Tile_Type.Empty)
             {
                 frontTile.Hit(ent, 1f);
 

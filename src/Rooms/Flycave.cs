@@ -95,7 +95,7 @@ namespace Wotansauge.Rooms
 			for (int i = 0; i < (worldSize.X + worldSize.Y) * 16; ++i)
 			{
 				Point spawnPos = new Point(worldRandom.Next(1, worldSize.X - 1), worldRandom.Next(1, worldSize.Y - 1));
-				if (Tile.ReturnTile(spawnPos).type == Tile_Type.Walkable)
+				if (Tile.ReturnTile(spawnPos).type == Tile_Type.Empty)
 				{
 					Tile.NewTile<Rubble>(spawnPos, false, "");
 				}
@@ -159,7 +159,7 @@ namespace Wotansauge.Rooms
 			if (Main.rand.Next(10) == 0)
 			{
 				Point spawnPos = new Point(worldRandom.Next(1, worldSize.X - 1), worldRandom.Next(1, worldSize.X - 1));
-				if (Vector2.Distance(spawnPos.ToVector2(), Main.player.position.ToVector2()) < 20f && Tile.ReturnTile(spawnPos).type == Tile_Type.Walkable && spawnPos != Main.player.position)
+				if (Vector2.Distance(spawnPos.ToVector2(), Main.player.position.ToVector2()) < 20f && Tile.ReturnTile(spawnPos).type == Tile_Type.Empty && spawnPos != Main.player.position)
 				{
 					Tile.NewTile<FlySpit>(spawnPos, true, "");
 				}
