@@ -29,7 +29,7 @@ namespace Wotansauge
 
         public List <Effect> effects = new List<Effect> ();
 
-        public int invulvTimer, invulvTimerMax = 180;
+        public int invulnTimer, invulnTimerMax = 180;
 
         public Entity()
         {
@@ -55,7 +55,7 @@ namespace Wotansauge
             hunger = hungerMax;
             health = maxHealth;
 
-            invulvTimer = invulvTimerMax + 1;
+            invulnTimer = invulnTimerMax + 1;
 
         }
 
@@ -66,9 +66,9 @@ namespace Wotansauge
 
         public virtual void Hit(float damage = 1)
         {
-            if (invulvTimer >= invulvTimerMax)
+            if (invulnTimer >= invulnTimerMax)
             {
-                invulvTimer = 1;
+                invulnTimer = 1;
                 health -= damage;
             }
         }
@@ -120,9 +120,9 @@ namespace Wotansauge
             railed = Tile.ReturnTile(position) is Tiles.Rail;
             watered = Tile.ReturnTile(position).waterTile && !railed;
 
-            if (++invulvTimer <= invulvTimerMax)
+            if (++invulnTimer <= invulnTimerMax)
             {
-                if (invulvTimer % 10 == 0)
+                if (invulnTimer % 10 == 0)
                     shouldDraw = !shouldDraw;
             }
         }
@@ -159,7 +159,7 @@ namespace Wotansauge
         {
             if (shouldDraw)
             {
-                Vector2 rState = new Vector2(0, railed ? -size.Y / 8 : 0);
+                Vector2 railOffset = new Vector2(0, railed ? -size.Y / 8 : 0);
                 float sin = railed ? (float)Math.Sin(gameTime.TotalGameTime.TotalMilliseconds * 0.01f) * 0.1f : 0;
 
                 if (railed)
@@ -167,7 +167,7 @@ namespace Wotansauge
 
                 bool tileIsWater = Tile.ReturnTile(position) is Tiles.Water;
 
-                spriteBatch.Draw(texture, visualPosition + (drawOffset * scale) + rState + new Vector2(0, tileIsWater ? size.Y / 8f : 0), new Rectangle(frame * size, tileIsWater ? new Point(size.X, (int)(size.Y / 1.25f)) : size), tileIsWater ? Color.Gray : color, rotation + (flip ? MathHelper.Pi - sin : sin), tileIsWater ? new Vector2(size.X / 2f, (size.Y / 1.25f) / 2) : origin, scale, flip ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, visualPosition + (drawOffset * scale) + railOffset + new Vector2(0, tileIsWater ? size.Y / 8f : 0), new Rectangle(frame * size, tileIsWater ? new Point(size.X, (int)(size.Y / 1.25f)) : size), tileIsWater ? Color.Gray : color, rotation + (flip ? MathHelper.Pi - sin : sin), tileIsWater ? new Vector2(size.X / 2f, (size.Y / 1.25f) / 2) : origin, scale, flip ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0);
             }
 
             foreach (Effect effect in effects)

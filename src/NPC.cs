@@ -345,14 +345,13 @@ namespace Wotansauge
                 }
 
                 // Clears the pathing values
-                var maxWidth = Main.map.GetUpperBound(0);
-                var maxHight = Main.map.GetUpperBound(1);
-                var og = Main.map;
-                for (int i = og.GetLowerBound(0); i <= maxWidth; i++)
+                var maxY = Main.map.GetUpperBound(0);
+                var maxX = Main.map.GetUpperBound(1);
+                for (int i = Main.map.GetLowerBound(0); i <= maxY; i++)
                 {
-                    for (int j = og.GetLowerBound(1); j <= maxHight; j++)
+                    for (int j = Main.map.GetLowerBound(1); j <= maxX; j++)
                     {
-                        og[i, j].pathIndex = -1;
+                        Main.map[i, j].pathIndex = -1;
                     }
                 }
                 if (returner[0].position != position)

@@ -40,7 +40,7 @@ namespace Wotansauge
             maxHealth = 3;
             health = maxHealth;
 
-            invulvTimer = invulvTimerMax + 1;
+            invulnTimer = invulnTimerMax + 1;
         }
 
         public override bool Move(int x, int y)
@@ -72,7 +72,7 @@ namespace Wotansauge
 
         public override void Hit(float damage)
         {
-            if (invulvTimer >= invulvTimerMax)
+            if (invulnTimer >= invulnTimerMax)
             {
                 damage = 1f;
                 Main.transition = 0;

@@ -25,8 +25,8 @@ namespace Wotansauge.Effects
                 light.Intensity *= .995f;
             }
 
-            float num = (float)Math.Sin(gameTime.TotalGameTime.TotalMilliseconds * 0.001f) * 32;
-            light.Scale = new Vector2(num + 128);
+            float pulse = (float)Math.Sin(gameTime.TotalGameTime.TotalMilliseconds * 0.001f) * 32;
+            light.Scale = new Vector2(pulse + 128);
         }
 
         public override void Kill(Entity entity)

@@ -47,10 +47,10 @@ public class Tumbleweed : Tile
         }
         rotation += 0.2f * (direction.X + direction.Y);
     }
-    private bool flag;
+    private bool brokenByEntity;
     public override void Drop()
     {
-        if (!flag)
+        if (!brokenByEntity)
         {
             return;
         }
@@ -94,7 +94,7 @@ public class Tumbleweed : Tile
     {
         if (entity != null)
         {
-            flag = true;
+            brokenByEntity = true;
         }
         base.Break(entity);
     }

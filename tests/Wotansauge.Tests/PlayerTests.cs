@@ -188,7 +188,7 @@ public class PlayerTests : GameTest
         Player.Hit(1);
         Assert.Equal(2, Player.health);
 
-        Hold(Actions.LookUp, Player.invulvTimerMax);
+        Hold(Actions.LookUp, Player.invulnTimerMax);
         Player.Hit(1);
         Assert.Equal(1, Player.health);
         Assert.Equal(Assets.Descriptions["Second_Hit"], Main.texts.Last().text);
