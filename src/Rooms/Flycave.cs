@@ -21,9 +21,7 @@ namespace Wotansauge.Rooms
 		public override void GenWorld()
 		{
 			base.GenWorld();
-			FastNoiseLite noise = new FastNoiseLite(1337);
-
-            noise = new FastNoiseLite(worldRandom.Next(int.MinValue, int.MaxValue));
+            FastNoiseLite noise = new FastNoiseLite(worldRandom.Next(int.MinValue, int.MaxValue));
             noise.SetNoiseType(FastNoiseLite.NoiseType.OpenSimplex2);
             noise.SetFrequency(0.03f);
             noise.SetFractalGain(0.5f);

@@ -22,8 +22,7 @@ public class Glass : Map
         base.GenWorld();
         player.position = new Point(map.GetLength(1) / 2, map.GetLength(0) / 2);
 
-        FastNoiseLite noise = new FastNoiseLite(1337);
-        noise = new FastNoiseLite(worldRandom.Next(int.MinValue, int.MaxValue));
+        FastNoiseLite noise = new FastNoiseLite(worldRandom.Next(int.MinValue, int.MaxValue));
         noise.SetNoiseType(FastNoiseLite.NoiseType.OpenSimplex2);
         noise.SetFrequency(0.015f);
         noise.SetFractalType(FastNoiseLite.FractalType.PingPong);

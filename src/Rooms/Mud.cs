@@ -21,8 +21,7 @@ namespace Wotansauge.Rooms
         {
             base.GenWorld();
             player.position = new Point(map.GetLength(1) / 2, map.GetLength(0) / 2);
-            var noise = new FastNoiseLite(1337);
-            noise = new FastNoiseLite(worldRandom.Next(int.MinValue, int.MaxValue));
+            var noise = new FastNoiseLite(worldRandom.Next(int.MinValue, int.MaxValue));
             noise.SetNoiseType(FastNoiseLite.NoiseType.Perlin);
             noise.SetFrequency(0.05f);
             noise.SetFractalType(FastNoiseLite.FractalType.None);

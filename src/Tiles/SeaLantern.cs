@@ -25,7 +25,7 @@ public class SeaLantern : Tile
 		lightPulse += 1;
 		if (lightPulse > 5)
 		{
-			((Light)light).Scale = new Vector2(Main.rand.Next(178, 200)) * Main.lightScaleMultiplier;
+			light.Scale = new Vector2(Main.rand.Next(178, 200)) * Main.lightScaleMultiplier;
 			lightPulse = 0;
 			frame.Y += 32;
 		}

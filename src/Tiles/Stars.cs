@@ -27,7 +27,7 @@ public class Stars : Tile
         lightPulse += 1;
         if (lightPulse > 45)
         {
-            ((Light)light).Scale = new Vector2(Main.rand.Next(64, 76)) * Main.lightScaleMultiplier;
+            light.Scale = new Vector2(Main.rand.Next(64, 76)) * Main.lightScaleMultiplier;
             lightPulse = 0;
             frame.Y += 32;
             if (frame.Y > 96)

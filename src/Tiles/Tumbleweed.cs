@@ -37,8 +37,7 @@ public class Tumbleweed : Tile
             else
             {
                 Tile.NewTile<Empty>(position, true, tile.GetType().FullName);
-                Tumbleweed created;
-                created = (Tumbleweed)NewTile<Tumbleweed>(position + direction, true);
+                Tumbleweed created = (Tumbleweed)NewTile<Tumbleweed>(position + direction, true);
                 created.visualPosition = visualPosition;
                 created.direction = direction;
                 created.rotation = rotation;
