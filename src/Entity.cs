@@ -91,7 +91,7 @@ namespace Wotansauge
             }
             update = 0;
 
-            newPosition = position.ToVector2() * 32;
+            newPosition = position.ToVector2() * Main.TILE_SIZE;
 
             Tile.ReturnTile(oldPos).OnExit(this);
             Tile.ReturnTile(position).OnEnter(this);

@@ -22,7 +22,7 @@ namespace Wotansauge
 
         public override void Load()
         {
-            visualPosition = position.ToVector2() * 32;
+            visualPosition = position.ToVector2() * Main.TILE_SIZE;
 
             useCountOrg = useCount;
         }
@@ -35,8 +35,8 @@ namespace Wotansauge
 
         public override void Update(GameTime gameTime)
         {
-            visualPosition = new Vector2(MathHelper.Lerp(visualPosition.X, position.ToVector2().X * 32, 0.1f),
-                MathHelper.Lerp(visualPosition.Y, position.ToVector2().Y * 32, 0.1f));
+            visualPosition = new Vector2(MathHelper.Lerp(visualPosition.X, position.ToVector2().X * Main.TILE_SIZE, 0.1f),
+                MathHelper.Lerp(visualPosition.Y, position.ToVector2().Y * Main.TILE_SIZE, 0.1f));
 
             scale = MathHelper.Lerp(scale, 1, 0.1f);
         }
@@ -163,8 +163,8 @@ namespace Wotansauge
 
         public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, visualPosition, new Rectangle(frame * new Point(32), new Point(32)), Color.White, 
-                rotation + (flip ? MathHelper.Pi : 0), new Vector2(16), scale, flip ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, visualPosition, new Rectangle(frame * new Point(Main.TILE_SIZE), new Point(Main.TILE_SIZE)), Color.White, 
+                rotation + (flip ? MathHelper.Pi : 0), new Vector2(Main.OFFSET), scale, flip ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0);
         }
     }
 

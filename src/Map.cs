@@ -51,7 +51,7 @@ namespace Wotansauge
 
         public virtual void PostGen()
         {
-            player.visualPosition = player.position.ToVector2() * 32f;
+            player.visualPosition = player.position.ToVector2() * Main.TILE_SIZE;
             player.newPosition = player.visualPosition;
 
             Main.camPos = new Vector3(player.visualPosition, 0f) - new Vector3((Main.graphics.PreferredBackBufferWidth / 2), (Main.graphics.PreferredBackBufferHeight / 2), 0f);

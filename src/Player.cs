@@ -62,7 +62,7 @@ namespace Wotansauge
                 return false;
             }
             update = 0f;
-            newPosition = position.ToVector2() * 32f;
+            newPosition = position.ToVector2() * Main.TILE_SIZE;
             Tile.ReturnTile(backup).OnExit(this);
             Tile.ReturnTile(position).OnEnter(this);
             position.X = MathHelper.Clamp(position.X, 0, Main.room.worldSize.X - 1);

@@ -53,7 +53,7 @@ namespace Wotansauge
         /// </summary>
         public virtual void Load()
         {
-            visualPosition = position.ToVector2() * 32;
+            visualPosition = position.ToVector2() * Main.TILE_SIZE;
 
         }
 
@@ -81,7 +81,7 @@ namespace Wotansauge
         {
             if (shouldDraw)
             {
-                spriteBatch.Draw(texture, visualPosition, new Rectangle(frame, new Point(32)), color, rotation + (flip ? MathHelper.Pi : 0), new Vector2(16), scale, flip ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, visualPosition, new Rectangle(frame, new Point(Main.TILE_SIZE)), color, rotation + (flip ? MathHelper.Pi : 0), new Vector2(Main.OFFSET), scale, flip ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0f);
             }
         }
     }

@@ -69,14 +69,14 @@ public abstract class Tile : Thing
 				Tile upTile = ReturnTile(position + new Point(0, -1));
 				Tile downTile = ReturnTile(position + new Point(0, 1));
 
-				if (upTile.GetType() == GetType() || downTile.GetType() == GetType()) frame = new Point(0, 32);
-				if (leftTile.GetType() == GetType() || rightTile.GetType() == GetType()) frame = new Point(32, 0);
+				if (upTile.GetType() == GetType() || downTile.GetType() == GetType()) frame = new Point(0, Main.TILE_SIZE);
+				if (leftTile.GetType() == GetType() || rightTile.GetType() == GetType()) frame = new Point(Main.TILE_SIZE, 0);
 
-				if (upTile.GetType() == GetType() && leftTile.GetType() == GetType()) frame = new Point(32);
+				if (upTile.GetType() == GetType() && leftTile.GetType() == GetType()) frame = new Point(Main.TILE_SIZE);
 
-				if (upTile.GetType() == GetType() && rightTile.GetType() == GetType()) frame = new Point(0, 64);
+				if (upTile.GetType() == GetType() && rightTile.GetType() == GetType()) frame = new Point(0, Main.TILE_SIZE * 2);
 				if (downTile.GetType() == GetType() && rightTile.GetType() == GetType()) frame = new Point(0, 0);
-				if (downTile.GetType() == GetType() && leftTile.GetType() == GetType()) frame = new Point(64, 0);
+				if (downTile.GetType() == GetType() && leftTile.GetType() == GetType()) frame = new Point(Main.TILE_SIZE * 2, 0);
 			}
 		}
 

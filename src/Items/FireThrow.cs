@@ -23,7 +23,7 @@ namespace Wotansauge.Items
 
             var fire = (Tiles.FireThrow)Tile.NewTile<Tiles.FireThrow>(ent.Front, true, "");
             fire.direction = ent.direction;
-            fire.visualPosition = ent.position.ToVector2() * 32;
+            fire.visualPosition = ent.position.ToVector2() * Main.TILE_SIZE;
             fire.count = 8;
 
             return base.Use(ent);

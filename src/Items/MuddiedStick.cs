@@ -23,7 +23,7 @@ namespace Wotansauge.Items
 
             var ball = (Tiles.MudBall)Tile.NewTile<Tiles.MudBall>(ent.Front, true, "");
             ball.direction = ent.direction;
-            ball.visualPosition = ent.position.ToVector2() * 32;
+            ball.visualPosition = ent.position.ToVector2() * Main.TILE_SIZE;
             ball.count = 8;
 
             return base.Use(ent);

@@ -134,7 +134,7 @@ namespace Wotansauge.Rooms
 			for (int i = 0; i < 1; ++i)
 			{
 				Point start = new Point(worldRandom.Next(0, worldSize.X), worldRandom.Next(0, worldSize.Y));
-				float startDist = Vector2.Distance(start.ToVector2() * 32, player.visualPosition);
+				float startDist = Vector2.Distance(start.ToVector2() * Main.TILE_SIZE, player.visualPosition);
 				for (float t = 0; t <= 1f; t += 1f / startDist)
 				{
 					Point railPos = new Point((int)MathHelper.Lerp(start.X, player.position.X, t), (int)MathHelper.Lerp(start.Y, player.position.Y, t));

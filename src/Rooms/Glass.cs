@@ -58,7 +58,7 @@ public class Glass : Map
         do
         {
             destination = new Point(worldRandom.Next(2, worldSize.X), worldRandom.Next(0, worldSize.Y));
-            distance = Vector2.Distance(destination.ToVector2() * 32, player.visualPosition);
+            distance = Vector2.Distance(destination.ToVector2() * Main.TILE_SIZE, player.visualPosition);
         } while (distance < 32f * 32f);
         for (float i = 0; i <= 1f; i += 1f / distance)
         {

@@ -113,7 +113,7 @@ namespace Wotansauge.Rooms
             do
             {
                 ejectionPoint =  new Point(worldRandom.Next(2, worldSize.X), worldRandom.Next(0, worldSize.Y));
-                distance = Vector2.Distance(ejectionPoint.ToVector2() * 32f, player.visualPosition);
+                distance = Vector2.Distance(ejectionPoint.ToVector2() * Main.TILE_SIZE, player.visualPosition);
                 
             } while (distance < 1024);
             float p = 0;

@@ -12,7 +12,7 @@ public class BioRubble : Tile
 		randomDir = true;
 		type = Tile_Type.Passable;
 		health = 1;
-		frame.Y = Main.worldRandom.Next(3) * 32;
+		frame.Y = Main.worldRandom.Next(3) * Main.TILE_SIZE;
 		base.Load();
 	}
 

@@ -28,7 +28,7 @@ public class Dust : Tile
 		if (lifetime % 5 == 0)
 		{
 			frame.Y += Main.TILE_SIZE;
-			if (frame.Y > 32 * 3) frame.Y = 0;
+			if (frame.Y > Main.TILE_SIZE * 3) frame.Y = 0;
 		}
 		base.Update(gameTime);
 	}

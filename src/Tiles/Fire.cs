@@ -35,7 +35,7 @@ public class Fire : Tile
 
 		if (++lightPulse > 5)
 		{
-			light.Scale = new Vector2(Main.rand.Next(32 * 4 - 4, 32 * 4 + 4)) * Main.lightScaleMultiplier;
+			light.Scale = new Vector2(Main.rand.Next(Main.TILE_SIZE * 4 - 4, Main.TILE_SIZE * 4 + 4)) * Main.lightScaleMultiplier;
 			lightPulse = 0;
 
 			visualPosition.X += (float)Math.Sin(aliveTime) * 2.5f;

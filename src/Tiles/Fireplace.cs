@@ -25,7 +25,7 @@ public class Fireplace : Tile
 
 		if (++lightPulse > 5)
 		{
-			light.Scale = new Vector2(Main.rand.Next(32 * 8, 32 * 8 + 16)) * Main.lightScaleMultiplier;
+			light.Scale = new Vector2(Main.rand.Next(Main.TILE_SIZE * 8, Main.TILE_SIZE * 8 + 16)) * Main.lightScaleMultiplier;
 			lightPulse = 0;
 
 			frame.Y += Main.TILE_SIZE;

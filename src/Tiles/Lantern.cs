@@ -25,7 +25,7 @@ public class Lantern : Tile
 
 		if (++lightPulse > 5)
 		{
-            light.Scale = new Vector2(Main.rand.Next(32 * 5 + 16, 32 * 5 + 30)) * Main.lightScaleMultiplier;
+            light.Scale = new Vector2(Main.rand.Next(Main.TILE_SIZE * 5 + 16, Main.TILE_SIZE * 5 + 30)) * Main.lightScaleMultiplier;
 			lightPulse = 0;
 		}
 	}

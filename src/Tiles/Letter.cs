@@ -19,7 +19,7 @@ public class Letter : Tile
 	{
 		base.Update(gameTime);
 
-		frame = new Point((letter - 'A') * 32, 0);
+		frame = new Point((letter - 'A') * Main.TILE_SIZE, 0);
 	}
 
 	public static Tile NewLetter(Point p, char letter)

@@ -18,7 +18,7 @@ public class Pumpkin : Tile
 		health = 2;
 		base.Load();
 		flip = Main.rand.Next(0, 2) == 0 ? true : false;
-		frame.Y = Main.rand.Next(0, 3) == 0 ? 32 : 0;
+		frame.Y = Main.rand.Next(0, 3) == 0 ? Main.TILE_SIZE : 0;
 	}
 	public override void Drop()
     {
@@ -37,7 +37,7 @@ public class Pumpkin : Tile
 	}
 	public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
 	{
-		spriteBatch.Draw(Assets.Tiles["Muddied"], visualPosition, new Rectangle(mudFrame, new Point(32)), new Color(128, 128, 128, 128), 0, new Vector2(16), scale, 0, 0);
+		spriteBatch.Draw(Assets.Tiles["Muddied"], visualPosition, new Rectangle(mudFrame, new Point(Main.TILE_SIZE)), new Color(128, 128, 128, 128), 0, new Vector2(Main.OFFSET), scale, 0, 0);
 		base.Draw(gameTime, spriteBatch);
 	}
 }

@@ -12,7 +12,7 @@ public class Rubble : Tile
 		randomDir = true;
 		type = Tile_Type.Empty;
 		health = 1;
-		frame.Y = Main.worldRandom.Next(3) * 32;
+		frame.Y = Main.worldRandom.Next(3) * Main.TILE_SIZE;
 		color = new Color(127, 127, 127, 127);
 		base.Load();
 		this.rotation = SharpDX.RandomUtil.NextFloat(Main.rand, -MathF.PI, MathF.PI);

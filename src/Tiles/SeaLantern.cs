@@ -16,7 +16,7 @@ public class SeaLantern : Tile
 		description = Assets.Descriptions["Lantern"];
 		type = Tile_Type.Passable;
 		health = 1;
-		light = Main.NewLight(position.ToVector2() * 32, 1);
+		light = Main.NewLight(position.ToVector2() * Main.TILE_SIZE, 1);
 		base.Load();
 	}
 	public override void Update(GameTime gameTime)
@@ -27,7 +27,7 @@ public class SeaLantern : Tile
 		{
 			light.Scale = new Vector2(Main.rand.Next(178, 200)) * Main.lightScaleMultiplier;
 			lightPulse = 0;
-			frame.Y += 32;
+			frame.Y += Main.TILE_SIZE;
 		}
 	}
     public override void Drop()

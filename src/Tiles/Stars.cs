@@ -16,7 +16,7 @@ public class Stars : Tile
 		texture = Assets.Tiles["Stars"];
 		type = Tile_Type.Passable;
 		health = 999;
-        light = Main.NewLight(position.ToVector2() * 32, 0.5f);
+        light = Main.NewLight(position.ToVector2() * Main.TILE_SIZE, 0.5f);
         color = new Color(128, 128, 128, 128);
         lightPulse = (int)(Math.Cos(position.X) * 16);
 		base.Load();
@@ -29,8 +29,8 @@ public class Stars : Tile
         {
             light.Scale = new Vector2(Main.rand.Next(64, 76)) * Main.lightScaleMultiplier;
             lightPulse = 0;
-            frame.Y += 32;
-            if (frame.Y > 96)
+            frame.Y += Main.TILE_SIZE;
+            if (frame.Y > Main.TILE_SIZE * 3)
             {
                 frame.Y = 0;
             }

@@ -20,7 +20,7 @@ public class TinTrap : Tile
 		if (this.frame.Y == 0)
 		{
 			Effect.NewEffect<Effects.Paralysis>(entity, 300);
-			this.frame.Y = 32;
+			this.frame.Y = Main.TILE_SIZE;
 			entity.Hit(2);
 		}
 	}
